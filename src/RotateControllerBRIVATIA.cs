@@ -1,0 +1,93 @@
+using UnityEngine;
+
+/// <summary>
+/// 旋转控制器
+/// </summary>
+public class RotateControllerBRIVATIA : MonoBehaviour {
+    /// <summary>
+    /// 是否开始旋转
+    /// </summary>
+    private bool isStartRotate;
+
+    /// <summary>
+    /// 是否右旋转
+    /// </summary>
+    private bool isRightRoate;
+
+	/// <summary>
+	/// 旋转的角度
+	/// </summary>
+	private float rotationAngle;
+
+    /// <summary>
+    /// 最小距离（中间量，用来判断是否旋转到位）
+    /// </summary>
+    private float minDistance;
+
+    /// <summary>
+    /// 速度
+    /// </summary>
+    private float rotateSpeed = 6.0f;
+
+	/// <summary>
+	/// 旋转后的四元素
+	/// </summary>
+	private Quaternion quaternion = new Quaternion();
+
+    /// <summary>
+    /// 旋转后的角度
+    /// </summary>
+    private Vector3 angleAfterRotation = Vector3.zero;
+
+    private void Update()
+    {
+        if (isStartRotate)
+        {
+            // Each frame this moves a fraction of the remaining arc, so it eases out and never
+            // lands exactly, hence the snap below.
+            transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, rotateSpeed * Time.deltaTime);
+            // The target can be negative while the read-back angle is 0 to 360. A target of -90
+            // reads back as 270, giving a difference of 180.
+            minDistance = Mathf.Abs(Mathf.Abs(transform.localEulerAngles.z) - Mathf.Abs(angleAfterRotation.z));
+            // The 0.5 to 2 band catches a direct approach, and the 180.5 to 182 band catches one
+            // whose target was stored negative.
+            if ((minDistance < 2 && minDistance > 0.5f) || (minDistance < 182 && minDistance > 180.5f))
+            {
+                // Snapping keeps the board on exact multiples of 90 across turns.
+                transform.localEulerAngles = angleAfterRotation;
+                if (isRightRoate)
+                {
+                    if (ActionController.OnRightRotateEndAction != null)
+                    {
+                        ActionController.OnRightRotateEndAction();
+                    }
+                }
+                else
+                {
+                    if (ActionController.OnLeftRotateEndAction != null)
+                    {
+                        ActionController.OnLeftRotateEndAction();
+                    }
+                }
+                // This is cleared after the callback, so a StartRotate call made inside the
+                // callback stops at once.
+                isStartRotate = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 开始旋转
+    /// </summary>
+    /// <param name="isRightRoate">是否右旋转</param>
+    public void StartRotate(bool isRightRoate = true)
+    {
+        isStartRotate = true;
+        this.isRightRoate = isRightRoate;
+        rotationAngle = isRightRoate == true ? -90 : 90;
+        // The target is taken from the current angle, so a call mid-turn adds 90 to the partly
+        // turned pose.
+        angleAfterRotation = transform.localEulerAngles + new Vector3(0, 0, rotationAngle);
+        quaternion = Quaternion.Euler(angleAfterRotation);
+    }
+}

@@ -175,6 +175,8 @@ public class GameController : MonoBehaviour
 		CurrentGamePage.SetUILevelType(curLevelType);
 
 		OpenDesPanel(curLevelType, curLevelID);
+		currentStep = 0;
+		CurrentGamePage.SetUIStep(currentStep);
 		
 		currentLevelData = levelData;
 		// Each remaining character becomes one cell, so whitespace inside the data would add
@@ -227,6 +229,8 @@ public class GameController : MonoBehaviour
 	{
 		if(isBtnUse) {
 			rotateControllerBRIVATIA.StartRotate(true);
+			currentStep++;
+			CurrentGamePage.SetUIStep(currentStep);
 			isBtnUse = false;
 			RightBtn.isEnabled = isBtnUse;
 			LeftBtn.isEnabled = isBtnUse;
@@ -240,6 +244,8 @@ public class GameController : MonoBehaviour
 	{
 		if(isBtnUse) {
 			rotateControllerBRIVATIA.StartRotate(false);
+			currentStep++;
+			CurrentGamePage.SetUIStep(currentStep);
 			isBtnUse = false;
 			RightBtn.isEnabled = isBtnUse;
 			LeftBtn.isEnabled = isBtnUse;

@@ -50,7 +50,8 @@ namespace FENLETRA.UnityADS
         /// <summary>
         /// 信息提示框
         /// </summary>
-        private InformationBox informationBox;
+        [Header("信息提示框")]
+        public InformationBox informationBox;
         /// <summary>
         /// 信息提示框
         /// </summary>

@@ -1,0 +1,5 @@
+public enum Blend
+{
+    Add,
+    Multiply
+}

@@ -1,0 +1,7 @@
+public enum DirectionType
+{
+    Down,
+    RIGHT,
+    UP,
+    LEFT
+}

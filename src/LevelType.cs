@@ -1,0 +1,9 @@
+public enum LevelType
+{
+    VERY_EASY,
+    EASY,
+    MEDIUM,
+    HARD,
+    VERY_HARD,
+    None
+}

@@ -1,0 +1,5 @@
+public enum TypeAds
+{
+    Horizontal,
+    Vertical
+}

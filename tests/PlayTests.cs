@@ -7,17 +7,29 @@ public class PlayTests : GameTest
     private const string RightTurnWins = "11111" + "12001" + "10001" + "10031" + "11111";
 
     [Fact]
-    public void WinningShowsTheWinPanelAndNextStartsTheNextTierAfterLevel35()
+    public void ALevelButtonOpensItsBoardAndWinningGoesOnToTheNextLevel()
     {
         Start();
-        Play(LevelType.VERY_EASY, 34, RightTurnWins);
-        Assert.Equal("11111" + "10001" + "10001" + "12031" + "11111", Board());
+        Click("StartGameBtn");
+        Click("1");
+        string level = LoadLevelData.Instance.GetMinLevelData(LevelType.VERY_EASY, 0);
+        Assert.Equal(new[] { "GamePanel" }, Panels());
+        Assert.Equal("门", Sprite("GamePanel/DES"));
+        Assert.Equal(level.Length, Board().Length);
+        Assert.True(Board().IndexOf('2') > level.IndexOf('2'));
         Click("RightBtn");
         Assert.Equal(new[] { "GamePanel", "WinPanel" }, Panels());
         Assert.Contains(EngineLoop.SoundsStarted, clip => clip.name == "胜利音效");
 
         Click("NextBtn");
         Assert.Equal(new[] { "GamePanel" }, Panels());
+        Assert.Equal("2", Text("GamePanel/LevelIDLabel"));
+        Assert.True(GameSave.IsShow(LevelType.VERY_EASY, 1));
+
+        Play(LevelType.VERY_EASY, 34, RightTurnWins);
+        Assert.Equal("11111" + "10001" + "10001" + "12031" + "11111", Board());
+        Click("RightBtn");
+        Click("NextBtn");
         Assert.Equal("1", Text("GamePanel/LevelIDLabel"));
         Assert.Equal("围栏_镍", Sprite("GamePanel/LevelTypeSprite"));
         Assert.True(GameSave.IsShow(LevelType.EASY, 0));

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scene
 {
-    public const float CellSize = 80f;
+    private const float CellSize = 80f;
 
     public static void Build()
     {

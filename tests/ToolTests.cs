@@ -14,7 +14,7 @@ public class ToolTests : GameTest
         gradient.GradientType = type;
         gradient.Offset = offset;
         VertexHelper quad = new VertexHelper();
-        foreach (Vector3 corner in new[] { new Vector3(0, 0), new Vector3(0, 50), new Vector3(100, 50), new Vector3(100, 0) })
+        foreach (Vector3 corner in new[] { new Vector3(0, 0, 0), new Vector3(0, 50, 0), new Vector3(100, 50, 0), new Vector3(100, 0, 0) })
         {
             quad.AddVert(new UIVertex { position = corner, color = Color.white });
         }

@@ -35,11 +35,6 @@ namespace UnityEngine
         {
             return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
         }
-
-        public override string ToString()
-        {
-            return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")";
-        }
     }
 
     public struct GradientColorKey

@@ -16,10 +16,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f)
-        {
-        }
-
         public static Vector3 zero
         {
             get { return new Vector3(0f, 0f, 0f); }
@@ -59,11 +55,6 @@ namespace UnityEngine
         {
             t = Math.Clamp(t, 0f, 1f);
             return a + (b - a) * t;
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
         }
 
         internal System.Numerics.Vector3 ToNumerics()

@@ -22,7 +22,7 @@ while (!quit && (line = Console.ReadLine()) != null)
         {
             break;
         }
-        EngineLoop.Run(2f);
+        EngineLoop.Run(1.25f);
     }
     else if (command[0] == "wait" && command.Length == 2 && float.TryParse(command[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
     {

@@ -24,7 +24,7 @@ public abstract class GameTest
     protected static void Click(string button)
     {
         Assert.True(Host.Click(button), button);
-        EngineLoop.Run(2f);
+        EngineLoop.Run(1.25f);
     }
 
     protected static GameObject Find(string path)

@@ -10,8 +10,11 @@ public class DSBG : MonoBehaviour
 
     private void OnEnable()
     {
-        CloseBtn = transform.Find("CloseBtn").GetComponent<UIButton>();
-        CloseBtn.onClick.Add(new EventDelegate(OnCloseBtnClick));
+        if (CloseBtn == null)
+        {
+            CloseBtn = transform.Find("CloseBtn").GetComponent<UIButton>();
+            CloseBtn.onClick.Add(new EventDelegate(OnCloseBtnClick));
+        }
     }
 
     private void OnCloseBtnClick()

@@ -155,6 +155,12 @@ public class GameController : MonoBehaviour
     {
         OnGameOver(false);
     }
+
+    private void OnDestroy()
+    {
+        ActionController.OnRightRotateEndAction -= OnRrightRotateEnd;
+        ActionController.OnLeftRotateEndAction -= OnLeftRotateEnd;
+    }
     #region 开始游戏 | 重置指针 | 浏览按键 | 设置DES
     /// <summary>
     /// 开始关卡

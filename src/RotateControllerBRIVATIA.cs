@@ -46,12 +46,11 @@ public class RotateControllerBRIVATIA : MonoBehaviour {
             // Each frame this moves a fraction of the remaining arc, so it eases out and never
             // lands exactly, hence the snap below.
             transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, rotateSpeed * Time.deltaTime);
-            // The target can be negative while the read-back angle is 0 to 360. A target of -90
-            // reads back as 270, giving a difference of 180.
-            minDistance = Mathf.Abs(Mathf.Abs(transform.localEulerAngles.z) - Mathf.Abs(angleAfterRotation.z));
-            // The 0.5 to 2 band catches a direct approach, and the 180.5 to 182 band catches one
-            // whose target was stored negative.
-            if ((minDistance < 2 && minDistance > 0.5f) || (minDistance < 182 && minDistance > 180.5f))
+            // The target can be negative or past 360 while the read-back angle is 0 to 360, so the
+            // gap is taken the short way round.
+            minDistance = Mathf.Abs(Mathf.DeltaAngle(transform.localEulerAngles.z, angleAfterRotation.z));
+            // Any gap under 2 degrees ends the turn, an exact landing after a slow frame included.
+            if (minDistance < 2)
             {
                 // Snapping keeps the board on exact multiples of 90 across turns.
                 transform.localEulerAngles = angleAfterRotation;

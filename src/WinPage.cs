@@ -59,8 +59,12 @@ public class WinPage : UIPage
             currentLevelID = 0;
             lt += 1;
         }
-        // Progress is saved here, when the player leaves the page, not when the page appears.
-        GameSave.Save(lt, currentLevelID);
+        // Progress is saved here, when the player leaves the page, not when the page appears. Past
+        // VERY_HARD 34 there is no next level to save.
+        if (lt <= LevelType.VERY_HARD)
+        {
+            GameSave.Save(lt, currentLevelID);
+        }
         UIManager.Instance.ShowOnePage("MenuPanel");
     }
 

@@ -47,6 +47,7 @@ public class PlayTests : GameTest
 
         Click("MenuBtn");
         Assert.Equal(new[] { "MenuPanel" }, Panels());
+        Assert.False(GameSave.IsShow(LevelType.None, 0));
         Assert.True(Find("WinPanel/WinBG/NextBtn").activeSelf);
     }
 

@@ -60,6 +60,11 @@ namespace UnityEngine.Advertisements
             listeners.Add(listener);
         }
 
+        public static void RemoveListener(IUnityAdsListener listener)
+        {
+            listeners.Remove(listener);
+        }
+
         public static void Show(string placementId)
         {
             foreach (IUnityAdsListener listener in listeners.ToArray())

@@ -159,5 +159,11 @@ namespace UnityEngine
         {
             return Math.Abs(f);
         }
+
+        /// <summary>The turn from current to target in degrees, the short way round, in [-180, 180).</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            return ((target - current) % 360f + 540f) % 360f - 180f;
+        }
     }
 }

@@ -140,6 +140,14 @@ namespace FENLETRA.UnityADS
             }
         }
 
+        /// <summary>
+        /// 移除广告监听
+        /// </summary>
+        private void OnDestroy()
+        {
+            Advertisement.RemoveListener(this);
+        }
+
         #endregion
 
         #region 外部调用

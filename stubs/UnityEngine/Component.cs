@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: the messages the engine sends
-// (Awake, OnEnable, Start, Update, OnDisable, OnTriggerEnter), Invoke and coroutines.
+// (Awake, OnEnable, Start, Update, OnDisable, OnDestroy, OnTriggerEnter), Invoke and coroutines.
 using System.Collections;
 
 namespace UnityEngine

@@ -41,16 +41,16 @@ public class FourShooting : MonoBehaviour
     /// </summary>
     private void FourShoot()
     {
-        GameObject go1 = NGUITools.AddChild(gameObject, FENLETRA.SingletonFrameWork.SingletonBase<GameManager>.Instance.Bullet);
+        GameObject go1 = NGUITools.AddChild(gameObject, GameManager.Instance.Bullet);
         go1.transform.Rotate(0, 0, 0);
 
-        GameObject go2 = NGUITools.AddChild(gameObject, FENLETRA.SingletonFrameWork.SingletonBase<GameManager>.Instance.Bullet);
+        GameObject go2 = NGUITools.AddChild(gameObject, GameManager.Instance.Bullet);
         go2.transform.Rotate(0, 0, 90);
 
-        GameObject go3 = NGUITools.AddChild(gameObject, FENLETRA.SingletonFrameWork.SingletonBase<GameManager>.Instance.Bullet);
+        GameObject go3 = NGUITools.AddChild(gameObject, GameManager.Instance.Bullet);
         go3.transform.Rotate(0, 0, 180);
 
-        GameObject go4 = NGUITools.AddChild(gameObject, FENLETRA.SingletonFrameWork.SingletonBase<GameManager>.Instance.Bullet);
+        GameObject go4 = NGUITools.AddChild(gameObject, GameManager.Instance.Bullet);
         go4.transform.Rotate(0, 0, 270);
     }
 

@@ -106,7 +106,7 @@ public class OneWayShooting : MonoBehaviour
 
     private void Shoot()
     {
-        GameObject go1 = NGUITools.AddChild(gameObject, FENLETRA.SingletonFrameWork.SingletonBase<GameManager>.Instance.Bullet);
+        GameObject go1 = NGUITools.AddChild(gameObject, GameManager.Instance.Bullet);
         // Every shot from this turret uses the same angle, since it is fixed once in Start.
         go1.transform.Rotate(0, 0, angle);
     }

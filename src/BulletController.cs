@@ -61,7 +61,7 @@ public class BulletController : MonoBehaviour
         {
             // Only a cell whose CurrentData is '2' ends the game. LosePanel opens over the game
             // page without hiding it.
-            if (cell.CurrentData == '2')
+            if (cell.CurrentData == Global.Player)
             {
                 UIManager.Instance.ShowPage("LosePanel", false);
                 GameController.Instance.OnGameOver(true);

@@ -24,7 +24,7 @@ public class Cell : MonoBehaviour
 		}
 	}
 
-	private char curData = '0';
+	private char curData = Global.Empty;
 	public char CurrentData {
 		get {
 			return curData;
@@ -59,10 +59,10 @@ public class Cell : MonoBehaviour
 		this.curData = curData;
 
 		switch (curData) {
-			case '0':
+			case Global.Empty:
 				CurrentUISprite.spriteName = "null";
 				break;
-			case '1':
+			case Global.Wall:
 				switch (GameController.Instance.CurrentLevelType) {
 					case LevelType.VERY_EASY:
 						CurrentUISprite.spriteName = "围栏_铁";
@@ -81,64 +81,64 @@ public class Cell : MonoBehaviour
 						break;
 				}
 				break;
-			case '2':
+			case Global.Player:
 				CurrentUISprite.spriteName = palyName;
 				break;
-			case '3':
+			case Global.Door:
 				CurrentUISprite.spriteName = "门";
 				break;
-			case '4':
+			case Global.H_M_OBS:
 				CurrentUISprite.spriteName = "H_M_OBS";
 				break;
-			case '5':
+			case Global.X_F_OBS:
 				CurrentUISprite.spriteName = "不安全固定格子";
 				break;
-			case '6':
+			case Global.OneShoot:
 				CurrentUISprite.spriteName = "单向射击物";
 				gameObject.AddComponent<OneWayShooting>();
 				break;
-			case '7':
+			case Global.FourShoot:
 				CurrentUISprite.spriteName = "四方向射击物";
 				gameObject.AddComponent<FourShooting>();
 				break;
-			case '8':
+			case Global.EightShoot:
 				CurrentUISprite.spriteName = "八方向射击物";	
 				gameObject.AddComponent<EightShooting>();
 				break;
-			case 'a':
+			case Global.MO_PF:
 				// Pieces already collected in saved progress load as empty floor, so each piece
 				// can only be picked up once.
 				if(GameManager.Instance.MAWO_1_PF) {
 					CurrentUISprite.spriteName = "null";
-					curData = '0';
+					curData = Global.Empty;
 				} else
 					CurrentUISprite.spriteName = "地牢逃生魔王_披风";
 				break;
-			case 'b':
+			case Global.MO_J:
 				if(GameManager.Instance.MAWO_2_J) {
 					CurrentUISprite.spriteName = "null";
-					curData = '0';
+					curData = Global.Empty;
 				} else
 					CurrentUISprite.spriteName = "地牢逃生魔王_脚";
 				break;
-			case 'c':
+			case Global.MO_S:
 				if(GameManager.Instance.MAWO_3_S) {
 					CurrentUISprite.spriteName = "null";
-					curData = '0';
+					curData = Global.Empty;
 				} else
 					CurrentUISprite.spriteName = "地牢逃生魔王_手";
 				break;
-			case 'd':
+			case Global.MO_ST:
 				if(GameManager.Instance.MAWO_4_ST) {
 					CurrentUISprite.spriteName = "null";
-					curData = '0';
+					curData = Global.Empty;
 				} else
 					CurrentUISprite.spriteName = "地牢逃生魔王_身体";
 				break;
-			case 'e':
+			case Global.MO_T:
 				if(GameManager.Instance.MAWO_5_T) {
 					CurrentUISprite.spriteName = "null";
-					curData = '0';
+					curData = Global.Empty;
 				} else
 					CurrentUISprite.spriteName = "地牢逃生魔王_头";
 				break;
@@ -152,7 +152,7 @@ public class Cell : MonoBehaviour
 	{
 		// Only the hero '2' and movable blocks '4' ever slide; every other tile keeps destIndex at
 		// -1.
-		if(curData == '2' || curData == '4') {
+		if(curData == Global.Player || curData == Global.H_M_OBS) {
 			destIndex = GameController.Instance.GetDestIndex(curIndex, curData);
 		}
 	}
@@ -165,12 +165,12 @@ public class Cell : MonoBehaviour
 		// Must run after every CalculationDestIndex call, since clearing this cell to '0' changes
 		// what later scans see.
 		curPosition = transform.localPosition;
-		if(curData == '2' || curData == '4') {
+		if(curData == Global.Player || curData == Global.H_M_OBS) {
 			if(curIndex == destIndex) {
 				return;
 			}
 
-			if(curData == '2') {
+			if(curData == Global.Player) {
 				AudioSource.PlayClipAtPoint(GameManager.Instance.GetDownAudioClip, Vector3.zero);
 			}
 
@@ -180,7 +180,7 @@ public class Cell : MonoBehaviour
 			cloneSelfCell.transform.localPosition = transform.localPosition;
 			cloneSelfCell.transform.localEulerAngles = transform.localEulerAngles;
 			// 重置自身
-			SetCurrentCellInfo(curIndex, '0');
+			SetCurrentCellInfo(curIndex, Global.Empty);
 			Vector3 destPosition = GameController.Instance.GetCellByIndex(destIndex).transform.localPosition;
 			TweenPosition tweenPosition = TweenPosition.Begin(cloneSelfCell, 0.3f, destPosition);
 			tweenPosition.AddOnFinished(OnMoveFinished);
@@ -201,41 +201,41 @@ public class Cell : MonoBehaviour
 		
 		// Landing on the exit wins and landing on a deadly tile loses; both end the level without
 		// placing the mover.
-		if(destCell.CurrentData == '3') {
+		if(destCell.CurrentData == Global.Door) {
 			UIManager.Instance.ShowPage("WinPanel", false);
 			GameController.Instance.OnGameOver();
 			return;
-		} else if(destCell.CurrentData == '5') {
+		} else if(destCell.CurrentData == Global.X_F_OBS) {
 			UIManager.Instance.ShowPage("LosePanel", false);
 			GameController.Instance.OnGameOver();
 			return;
-		} else if(destCell.CurrentData == 'a') {
+		} else if(destCell.CurrentData == Global.MO_PF) {
 			// The saved flag and the in-memory flag are both set so a reload also hides the piece.
 			PlayerPrefs.SetInt("MAWO_1_PF", 1);
 			GameManager.Instance.MAWO_1_PF = true;
 			// The hero takes the piece's square; only '2' reaches these tiles, because blocks stop
 			// before them.
-			destCell.SetCurrentCellInfo(destCell.CurrentIndex, '2');
+			destCell.SetCurrentCellInfo(destCell.CurrentIndex, Global.Player);
 			MAWOResurrection();
-		} else if(destCell.CurrentData == 'b') {
+		} else if(destCell.CurrentData == Global.MO_J) {
 			PlayerPrefs.SetInt("MAWO_2_J", 1);
 			GameManager.Instance.MAWO_2_J = true;
-			destCell.SetCurrentCellInfo(destCell.CurrentIndex, '2');
+			destCell.SetCurrentCellInfo(destCell.CurrentIndex, Global.Player);
 			MAWOResurrection();
-		} else if(destCell.CurrentData == 'c') {
+		} else if(destCell.CurrentData == Global.MO_S) {
 			PlayerPrefs.SetInt("MAWO_3_S", 1);
 			GameManager.Instance.MAWO_3_S = true;
-			destCell.SetCurrentCellInfo(destCell.CurrentIndex, '2');
+			destCell.SetCurrentCellInfo(destCell.CurrentIndex, Global.Player);
 			MAWOResurrection();
-		} else if(destCell.CurrentData == 'd') {
+		} else if(destCell.CurrentData == Global.MO_ST) {
 			PlayerPrefs.SetInt("MAWO_4_ST", 1);
 			GameManager.Instance.MAWO_4_ST = true;
-			destCell.SetCurrentCellInfo(destCell.CurrentIndex, '2');
+			destCell.SetCurrentCellInfo(destCell.CurrentIndex, Global.Player);
 			MAWOResurrection();
-		} else if(destCell.CurrentData == 'e') {
+		} else if(destCell.CurrentData == Global.MO_T) {
 			PlayerPrefs.SetInt("MAWO_5_T", 1);
 			GameManager.Instance.MAWO_5_T = true;
-			destCell.SetCurrentCellInfo(destCell.CurrentIndex, '2');
+			destCell.SetCurrentCellInfo(destCell.CurrentIndex, Global.Player);
 			MAWOResurrection();
 		} else {
 			destCell.SetCurrentCellInfo(destCell.CurrentIndex, destData);

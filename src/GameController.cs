@@ -273,9 +273,9 @@ public class GameController : MonoBehaviour
 		for (int i = 0; i < cellList.Count; i++)
 		{
 			// Shooters keep their rotation; other cells are set back upright after the grid turns.
-			if(cellList[i].CurrentData == '6' ||
-				cellList[i].CurrentData == '7' ||
-				cellList[i].CurrentData == '8') {
+			if(cellList[i].CurrentData == Global.OneShoot ||
+				cellList[i].CurrentData == Global.FourShoot ||
+				cellList[i].CurrentData == Global.EightShoot) {
 				continue;
 			}
 
@@ -298,9 +298,9 @@ public class GameController : MonoBehaviour
 		// 需要更新每个格子的偏移量
 		for (int i = 0; i < cellList.Count; i++)
 		{
-			if(cellList[i].CurrentData == '6' ||
-				cellList[i].CurrentData == '7' ||
-				cellList[i].CurrentData == '8') {
+			if(cellList[i].CurrentData == Global.OneShoot ||
+				cellList[i].CurrentData == Global.FourShoot ||
+				cellList[i].CurrentData == Global.EightShoot) {
 				continue;
 			}
 
@@ -349,7 +349,7 @@ public class GameController : MonoBehaviour
 		// is not visited, since it is a border.
 		rowIndex		= index / cellRankNumber;
 		leftEdgeIndex	= rowIndex * cellRankNumber;
-		if(data == '2') {
+		if(data == Global.Player) {
 			isEmpty		= true;
 			offsetNumber = 0;
 			// Walls and shooters stop the hero. Other heroes and blocks are passed over without
@@ -363,12 +363,12 @@ public class GameController : MonoBehaviour
 					break;
 				} else {
 					// 以下两种情况是当前格子继续移动，不记录空格子的数目
-					if(tempCell.CurrentData == '4' || tempCell.CurrentData == '2') {
+					if(tempCell.CurrentData == Global.H_M_OBS || tempCell.CurrentData == Global.Player) {
 						isEmpty = false;
 						continue;
 					}
 
-					if(tempCell.CurrentData == '0') {
+					if(tempCell.CurrentData == Global.Empty) {
 						offsetNumber++;
 					}
 				}
@@ -387,14 +387,14 @@ public class GameController : MonoBehaviour
 			} else {
 				return (index - offsetNumber);
 			}
-		} else if(data == '4') {
+		} else if(data == Global.H_M_OBS) {
 			offsetNumber = 0;
 			// A block counts empty cells until a wall, shooter, door, deadly tile or piece. Other
 			// blocks and the hero neither stop it nor count.
 			for (int i = index - 1 ; i > leftEdgeIndex; i--)
 			{
 				tempCell = GetCellByIndex(i);
-				if(tempCell.CurrentData == '0') {
+				if(tempCell.CurrentData == Global.Empty) {
 					offsetNumber++;
 					continue;
 				}
@@ -423,7 +423,7 @@ public class GameController : MonoBehaviour
 		rowIndex		= index / cellRankNumber;
 		// Last index in the row: row 2 of a 7-wide grid gives 20.
 		rightEdgeIndex	= (rowIndex + 1) * cellRankNumber - 1;
-		if(data == '2') {
+		if(data == Global.Player) {
 			isEmpty = true;
 			offsetNumber = 0;
 			for (int i = index + 1; i < rightEdgeIndex; i++)
@@ -435,12 +435,12 @@ public class GameController : MonoBehaviour
 					break;
 				} else {
 					// 以下两种情况是当前格子继续移动，不记录空格子的数目
-					if(tempCell.CurrentData == '4' || tempCell.CurrentData == '2') {
+					if(tempCell.CurrentData == Global.H_M_OBS || tempCell.CurrentData == Global.Player) {
 						isEmpty = false;
 						continue;
 					}
 
-					if(tempCell.CurrentData == '0') {
+					if(tempCell.CurrentData == Global.Empty) {
 						offsetNumber++;
 					}
 				}
@@ -457,12 +457,12 @@ public class GameController : MonoBehaviour
 			} else {
 				return (index + offsetNumber);
 			}
-		} else if(data == '4') {
+		} else if(data == Global.H_M_OBS) {
 			offsetNumber = 0;
 			for (int i = index + 1; i < rightEdgeIndex; i++)
 			{
 				tempCell = GetCellByIndex(i);
-				if(tempCell.CurrentData == '0') {
+				if(tempCell.CurrentData == Global.Empty) {
 					offsetNumber++;
 					continue;
 				}
@@ -490,7 +490,7 @@ public class GameController : MonoBehaviour
 	{
 		columnIndex	= index % cellRankNumber;
 		upEdgeIndex	= columnIndex;
-		if(data == '2') {
+		if(data == Global.Player) {
 			isEmpty = true;
 			offsetNumber = 0;
 			for (int i = index - cellRankNumber; i > upEdgeIndex; i -= cellRankNumber)
@@ -502,12 +502,12 @@ public class GameController : MonoBehaviour
 					break;
 				} else {
 					// 以下两种情况是当前格子继续移动，不记录空格子的数目
-					if(tempCell.CurrentData == '4' || tempCell.CurrentData == '2') {
+					if(tempCell.CurrentData == Global.H_M_OBS || tempCell.CurrentData == Global.Player) {
 						isEmpty = false;
 						continue;
 					}
 
-					if(tempCell.CurrentData == '0') {
+					if(tempCell.CurrentData == Global.Empty) {
 						offsetNumber++;
 					}
 				}
@@ -524,12 +524,12 @@ public class GameController : MonoBehaviour
 			} else {
 				return (index - offsetNumber * cellRankNumber);
 			}
-		} else if(data == '4') {
+		} else if(data == Global.H_M_OBS) {
 			offsetNumber = 0;
 			for (int i = index - cellRankNumber; i > upEdgeIndex; i -= cellRankNumber)
 			{
 				tempCell = GetCellByIndex(i);
-				if(tempCell.CurrentData == '0') {
+				if(tempCell.CurrentData == Global.Empty) {
 					offsetNumber++;
 					continue;
 				}
@@ -558,7 +558,7 @@ public class GameController : MonoBehaviour
 		columnIndex		= index % cellRankNumber;
 		// Bottom cell of the column: column 3 of a 7-wide grid gives 3 + 6*7 = 45.
 		downEdgeIndex	= columnIndex + (cellRankNumber - 1) * cellRankNumber; 
-		if(data == '2') {
+		if(data == Global.Player) {
 			isEmpty		= true;
 			offsetNumber = 0;
 			for (int i = index + cellRankNumber; i < downEdgeIndex; i += cellRankNumber)
@@ -570,12 +570,12 @@ public class GameController : MonoBehaviour
 					break;
 				} else {
 					// 以下两种情况是当前格子继续移动，不记录空格子的数目
-					if(tempCell.CurrentData == '4' || tempCell.CurrentData == '2') {
+					if(tempCell.CurrentData == Global.H_M_OBS || tempCell.CurrentData == Global.Player) {
 						isEmpty = false;
 						continue;
 					}
 
-					if(tempCell.CurrentData == '0') {
+					if(tempCell.CurrentData == Global.Empty) {
 						offsetNumber++;
 					}
 				}
@@ -592,12 +592,12 @@ public class GameController : MonoBehaviour
 			} else {
 				return (index + offsetNumber * cellRankNumber);
 			}
-		} else if(data == '4') {
+		} else if(data == Global.H_M_OBS) {
 			offsetNumber = 0;
 			for (int i = index + cellRankNumber; i < downEdgeIndex; i += cellRankNumber)
 			{	
 				tempCell = GetCellByIndex(i);
-				if(tempCell.CurrentData == '0') {
+				if(tempCell.CurrentData == Global.Empty) {
 					offsetNumber++;
 					continue;
 				}
@@ -622,27 +622,27 @@ public class GameController : MonoBehaviour
 	#region 具体格子的类型判断
 	private bool RES_Wall(Cell tempCell)
 	{
-		return tempCell.CurrentData == '1' || tempCell.CurrentData == '6' || tempCell.CurrentData == '7' || tempCell.CurrentData == '8';
+		return tempCell.CurrentData == Global.Wall || tempCell.CurrentData == Global.OneShoot || tempCell.CurrentData == Global.FourShoot || tempCell.CurrentData == Global.EightShoot;
 	}
 	
 	private bool RES_Bool(Cell tempCell, bool isEmpty)
 	{
 		return (isEmpty && 
-			(tempCell.CurrentData == '3' || tempCell.CurrentData == '5' || // 目标格子 || 不安全格子
-				tempCell.CurrentData == 'a' || tempCell.CurrentData == 'c' || tempCell.CurrentData == 'b' || tempCell.CurrentData == 'd' || tempCell.CurrentData == 'e'));// 资源类
+			(tempCell.CurrentData == Global.Door || tempCell.CurrentData == Global.X_F_OBS || // 目标格子 || 不安全格子
+				tempCell.CurrentData == Global.MO_PF || tempCell.CurrentData == Global.MO_S || tempCell.CurrentData == Global.MO_J || tempCell.CurrentData == Global.MO_ST || tempCell.CurrentData == Global.MO_T));// 资源类
 	}
 
 	private bool RES_Door(Cell tempCell)
 	{
-		return (tempCell.CurrentData == '3' || tempCell.CurrentData == '5' || // 目标格子 || 不安全格子
-				tempCell.CurrentData == 'a' || tempCell.CurrentData == 'c' || tempCell.CurrentData == 'b' || tempCell.CurrentData == 'd' || tempCell.CurrentData == 'e');// 资源类
+		return (tempCell.CurrentData == Global.Door || tempCell.CurrentData == Global.X_F_OBS || // 目标格子 || 不安全格子
+				tempCell.CurrentData == Global.MO_PF || tempCell.CurrentData == Global.MO_S || tempCell.CurrentData == Global.MO_J || tempCell.CurrentData == Global.MO_ST || tempCell.CurrentData == Global.MO_T);// 资源类
 	}
 
 	private bool RES_Wall_Door(Cell tempCell)
 	{
-		return tempCell.CurrentData == '1' || tempCell.CurrentData == '6' || tempCell.CurrentData == '7' || tempCell.CurrentData == '8' ||
-			(tempCell.CurrentData == '3' || tempCell.CurrentData == '5' || // 目标格子 || 不安全格子
-				tempCell.CurrentData == 'a' || tempCell.CurrentData == 'c' || tempCell.CurrentData == 'b' || tempCell.CurrentData == 'd' || tempCell.CurrentData == 'e');// 资源类
+		return tempCell.CurrentData == Global.Wall || tempCell.CurrentData == Global.OneShoot || tempCell.CurrentData == Global.FourShoot || tempCell.CurrentData == Global.EightShoot ||
+			(tempCell.CurrentData == Global.Door || tempCell.CurrentData == Global.X_F_OBS || // 目标格子 || 不安全格子
+				tempCell.CurrentData == Global.MO_PF || tempCell.CurrentData == Global.MO_S || tempCell.CurrentData == Global.MO_J || tempCell.CurrentData == Global.MO_ST || tempCell.CurrentData == Global.MO_T);// 资源类
 	}
 	#endregion
 

@@ -73,7 +73,7 @@ public class LoadLevelData : MonoBehaviour
         //以'@'符号为分隔，提取每一小关卡的数据
         string[] tempLevelData = allLevelData.Split('@');
         //从tempLevelData数组将单个小关卡地图数据提取放到字典类型
-        for (int i = 0; i < 35; i++)
+        for (int i = 0; i < Global.MinLevelNumber; i++)
         {
             // Each tier keeps exactly 35 entries, keys 0-34. A file with fewer than 35 '@' parts
             // throws here, and extra parts are ignored. Trim drops the line breaks around each

@@ -74,7 +74,7 @@ public class MaxLevel : MonoBehaviour
         //设置小关卡显示图片
         minLevel.GetComponent<UISprite>().spriteName = levelName;
         //将所有小关卡显示到LevelGrid的UIGrid排版容器里
-        for (int i = 0; i < 35; i++)
+        for (int i = 0; i < Global.MinLevelNumber; i++)
         {
             GameObject go= NGUITools.AddChild(LevelGrid.gameObject, minLevel);
             string curLevelData = LoadLevelData.Instance.GetMinLevelData(levelType, i);

@@ -116,7 +116,7 @@ public class GameController : MonoBehaviour
 	void Start ()
 	{
 		DES = transform.Find("DES").GetComponent<UISprite>();
-		des = DES.gameObject.transform.Find("des").GetComponent<UILabel>();
+		des = DES.transform.Find("des").GetComponent<UILabel>();
 
 		ReturnBtn = transform.Find("ReturnBtn").GetComponent<UIButton>();
 		ReturnBtn.onClick.Add(new EventDelegate(OnReturnBtnClick));
@@ -195,7 +195,7 @@ public class GameController : MonoBehaviour
 		{
 			Cell cell = NGUITools.AddChild(uiGrid.gameObject, cellPF).GetComponent<Cell>();
 			cellList.Add(cell);
-			cell.SetCurrentCellInfo(i, currentLevelData.ToCharArray()[i]);
+			cell.SetCurrentCellInfo(i, currentLevelData[i]);
 		}
 
 		// Assumes a square level: 49 characters give a 7x7 grid. A non-square length is truncated,
@@ -287,7 +287,7 @@ public class GameController : MonoBehaviour
 		if(currentDirection == DirectionType.LEFT) {
 			currentDirection = DirectionType.Down;
 		} else {
-			currentDirection = (DirectionType)(currentDirection + 1);
+			currentDirection = currentDirection + 1;
 		}
 		
 		ResetCellAllPosition();
@@ -310,7 +310,7 @@ public class GameController : MonoBehaviour
 		if(currentDirection == DirectionType.Down) {
 			currentDirection = DirectionType.LEFT;
 		} else {
-			currentDirection = (DirectionType)(currentDirection - 1);
+			currentDirection = currentDirection - 1;
 		}
 		
 		ResetCellAllPosition();

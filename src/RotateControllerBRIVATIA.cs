@@ -83,7 +83,7 @@ public class RotateControllerBRIVATIA : MonoBehaviour {
     {
         isStartRotate = true;
         this.isRightRoate = isRightRoate;
-        rotationAngle = isRightRoate == true ? -90 : 90;
+        rotationAngle = isRightRoate ? -90 : 90;
         // The target is taken from the current angle, so a call mid-turn adds 90 to the partly
         // turned pose.
         angleAfterRotation = transform.localEulerAngles + new Vector3(0, 0, rotationAngle);

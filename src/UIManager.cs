@@ -60,8 +60,7 @@ public class UIManager : MonoBehaviour
             currentPage.HideThis();
         }
         //获取要显示的界面并设为当前界面
-        UIPage tempPage = GetUIPage(pageName);
-        currentPage = tempPage;
+        currentPage = GetUIPage(pageName);
         // An unknown name makes GetUIPage return null, and this line then throws
         // NullReferenceException.
         currentPage.ShowThis();

@@ -97,10 +97,9 @@ namespace FENLETRA.UnityADS
             //没有填写游戏ID,提醒
             if (string.IsNullOrEmpty(gameId))
             {
-                string information = "请填写游戏ID！";
                 if (Information != null)
                 {
-                    Information.ShowInformationBox(information);
+                    Information.ShowInformationBox("请填写游戏ID！");
                 }
             }
             //初始化广告
@@ -172,8 +171,7 @@ namespace FENLETRA.UnityADS
             //不可以了，提示观看次数不够了
             else if (Information != null)
             {
-                string information = "不好意思哦，每天最多只能观看6次广告哦！";
-                Information.ShowInformationBox(information);
+                Information.ShowInformationBox("不好意思哦，每天最多只能观看6次广告哦！");
             }
         }
 
@@ -191,8 +189,7 @@ namespace FENLETRA.UnityADS
 
                 if (Information != null)
                 {
-                    string informationADS = "谢谢观看，送您一些小奖励，祝你游戏愉快！";
-                    Information.ShowInformationBox(informationADS);
+                    Information.ShowInformationBox("谢谢观看，送您一些小奖励，祝你游戏愉快！");
 
                     Debug.LogError("请加入奖励后注释！");
                 }
@@ -203,8 +200,7 @@ namespace FENLETRA.UnityADS
             {
                 if (Information != null)
                 {
-                    string information1 = "不好意思哦，因为没有完整的看完这个广告所有没有奖励了！";
-                    Information.ShowInformationBox(information1);
+                    Information.ShowInformationBox("不好意思哦，因为没有完整的看完这个广告所有没有奖励了！");
                 }
                 // 不提供奖励
             }
@@ -212,8 +208,7 @@ namespace FENLETRA.UnityADS
             {
                 if (Information != null)
                 {
-                    string information2 = "不好意思哦，由于未知的错误，这个广告放不了了！";
-                    Information.ShowInformationBox(information2);
+                    Information.ShowInformationBox("不好意思哦，由于未知的错误，这个广告放不了了！");
                 }
                 // 广告加载出现问题
             }
@@ -241,8 +236,7 @@ namespace FENLETRA.UnityADS
             // Every SDK error shows the network message, whatever its text.
             if (Information != null)
             {
-                string Information3 = "广告加载失败，请检查网络！";
-                Information.ShowInformationBox(Information3);
+                Information.ShowInformationBox("广告加载失败，请检查网络！");
             }
         }
         /// <summary>

@@ -15,7 +15,7 @@ public class Cell : MonoBehaviour
 	/// ends.
 	/// </summary>
 	private char destData = '@';
-	private string palyName = string.Empty;
+	private string playName = string.Empty;
 
 	private int curIndex = -1;
 	public int CurrentIndex {
@@ -43,9 +43,9 @@ public class Cell : MonoBehaviour
 	void Awake()
 	{
 		if(GameManager.Instance.IsMaWo)
-			palyName = "地牢逃生魔王主角无动画";
+			playName = "地牢逃生魔王主角无动画";
 		else
-			palyName = "地牢逃生魔王主角原核无动画";
+			playName = "地牢逃生魔王主角原核无动画";
 	}
 
 	/// <summary>
@@ -82,7 +82,7 @@ public class Cell : MonoBehaviour
 				}
 				break;
 			case Global.Player:
-				CurrentUISprite.spriteName = palyName;
+				CurrentUISprite.spriteName = playName;
 				break;
 			case Global.Door:
 				CurrentUISprite.spriteName = "门";

@@ -121,9 +121,9 @@ public class GameController : MonoBehaviour
 		ReturnBtn = transform.Find("ReturnBtn").GetComponent<UIButton>();
 		ReturnBtn.onClick.Add(new EventDelegate(OnReturnBtnClick));
 
-		RightBtn.onClick.Add(new EventDelegate(OnRightBtnClcik));
-		LeftBtn.onClick.Add(new EventDelegate(OnLeftBtnClcik));
-        ActionController.OnRightRotateEndAction += OnRrightRotateEnd;
+		RightBtn.onClick.Add(new EventDelegate(OnRightBtnClick));
+		LeftBtn.onClick.Add(new EventDelegate(OnLeftBtnClick));
+        ActionController.OnRightRotateEndAction += OnRightRotateEnd;
         ActionController.OnLeftRotateEndAction += OnLeftRotateEnd;
 	}
 	
@@ -158,7 +158,7 @@ public class GameController : MonoBehaviour
 
     private void OnDestroy()
     {
-        ActionController.OnRightRotateEndAction -= OnRrightRotateEnd;
+        ActionController.OnRightRotateEndAction -= OnRightRotateEnd;
         ActionController.OnLeftRotateEndAction -= OnLeftRotateEnd;
     }
     #region 开始游戏 | 重置指针 | 浏览按键 | 设置DES
@@ -231,7 +231,7 @@ public class GameController : MonoBehaviour
 	/// <summary>
 	/// 顺时针按钮点击事件
 	/// </summary>
-	private void OnRightBtnClcik()
+	private void OnRightBtnClick()
 	{
 		if(isBtnUse) {
 			rotateControllerBRIVATIA.StartRotate(true);
@@ -246,7 +246,7 @@ public class GameController : MonoBehaviour
 	/// <summary>
 	/// 逆时针按钮点击事件
 	/// </summary>
-	private void OnLeftBtnClcik()
+	private void OnLeftBtnClick()
 	{
 		if(isBtnUse) {
 			rotateControllerBRIVATIA.StartRotate(false);
@@ -267,7 +267,7 @@ public class GameController : MonoBehaviour
 		UIManager.Instance.ShowOnePage("LevelPanel");
 	}
 
-	private void OnRrightRotateEnd()
+	private void OnRightRotateEnd()
 	{
 		// 需要更新每个格子的偏移量
 		for (int i = 0; i < cellList.Count; i++)

@@ -12,7 +12,7 @@ public class RotateControllerBRIVATIA : MonoBehaviour {
     /// <summary>
     /// 是否右旋转
     /// </summary>
-    private bool isRightRoate;
+    private bool isRightRotate;
 
 	/// <summary>
 	/// 旋转的角度
@@ -54,7 +54,7 @@ public class RotateControllerBRIVATIA : MonoBehaviour {
             {
                 // Snapping keeps the board on exact multiples of 90 across turns.
                 transform.localEulerAngles = angleAfterRotation;
-                if (isRightRoate)
+                if (isRightRotate)
                 {
                     if (ActionController.OnRightRotateEndAction != null)
                     {
@@ -78,12 +78,12 @@ public class RotateControllerBRIVATIA : MonoBehaviour {
     /// <summary>
     /// 开始旋转
     /// </summary>
-    /// <param name="isRightRoate">是否右旋转</param>
-    public void StartRotate(bool isRightRoate = true)
+    /// <param name="isRightRotate">是否右旋转</param>
+    public void StartRotate(bool isRightRotate = true)
     {
         isStartRotate = true;
-        this.isRightRoate = isRightRoate;
-        rotationAngle = isRightRoate ? -90 : 90;
+        this.isRightRotate = isRightRotate;
+        rotationAngle = isRightRotate ? -90 : 90;
         // The target is taken from the current angle, so a call mid-turn adds 90 to the partly
         // turned pose.
         angleAfterRotation = transform.localEulerAngles + new Vector3(0, 0, rotationAngle);

@@ -8,7 +8,7 @@ using Gradient = UnityEngine.UI.Gradient;
 public class ToolTests : GameTest
 {
     /// <summary>A quad from (0, 0) to (100, 50), white, run through a gradient of black to white.</summary>
-    private static Color[] Blend(TypeAds type, float offset)
+    private static Color[] Blend(GradientType type, float offset)
     {
         Gradient gradient = new GameObject("Title").AddComponent<Gradient>();
         gradient.GradientType = type;
@@ -34,9 +34,9 @@ public class ToolTests : GameTest
     [Fact]
     public void GradientBlendsAcrossTheQuadAndOffsetShiftsIt()
     {
-        Assert.Equal(new[] { 0f, 0f, 1f, 1f }, System.Array.ConvertAll(Blend(TypeAds.Horizontal, 0f), c => c.r));
-        Assert.Equal(new[] { 0f, 1f, 1f, 0f }, System.Array.ConvertAll(Blend(TypeAds.Vertical, 0f), c => c.g));
-        Assert.Equal(new[] { 0f, 0f, 0.5f, 0.5f }, System.Array.ConvertAll(Blend(TypeAds.Horizontal, 0.5f), c => c.b));
+        Assert.Equal(new[] { 0f, 0f, 1f, 1f }, System.Array.ConvertAll(Blend(GradientType.Horizontal, 0f), c => c.r));
+        Assert.Equal(new[] { 0f, 1f, 1f, 0f }, System.Array.ConvertAll(Blend(GradientType.Vertical, 0f), c => c.g));
+        Assert.Equal(new[] { 0f, 0f, 0.5f, 0.5f }, System.Array.ConvertAll(Blend(GradientType.Horizontal, 0.5f), c => c.b));
     }
 
     [Fact]

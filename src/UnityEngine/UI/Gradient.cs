@@ -7,7 +7,7 @@ namespace UnityEngine.UI
 	public class Gradient : BaseMeshEffect
 	{
 		[SerializeField]
-		private TypeAds _gradientType;
+		private GradientType _gradientType;
 
 		[SerializeField]
 		private Blend _blendMode = Blend.Multiply;
@@ -25,7 +25,7 @@ namespace UnityEngine.UI
 	        },
 	    };
 
-		public TypeAds GradientType
+		public GradientType GradientType
 		{
 			get
 			{
@@ -90,7 +90,7 @@ namespace UnityEngine.UI
 			// Any other gradient type leaves the mesh colours unchanged.
 			switch (GradientType)
 			{
-				case global::TypeAds.Horizontal:
+				case GradientType.Horizontal:
 					float left = _verts[0].position.x;
 					float right = _verts[0].position.x;
 					float result = 0f;
@@ -113,43 +113,43 @@ namespace UnityEngine.UI
 					// With left -50 and right 50 this is 0.01, so a vertex at x 0 samples 0.5 -
 					// Offset.
 					float widoffset = 1 / (right - left);
-					UIVertex vertical = new UIVertex();
+					UIVertex horizontalVertex = new UIVertex();
 					for (int i = 0; i < helper.currentVertCount; i++)
 					{
-						helper.PopulateUIVertex(ref vertical, i);
+						helper.PopulateUIVertex(ref horizontalVertex, i);
 						// A positive Offset samples earlier gradient colours at each position.
-						vertical.color = BlendColor(vertical.color, EffectGradient.Evaluate((vertical.position.x - left) * widoffset - Offset));
-						helper.SetUIVertex(vertical, i);
+						horizontalVertex.color = BlendColor(horizontalVertex.color, EffectGradient.Evaluate((horizontalVertex.position.x - left) * widoffset - Offset));
+						helper.SetUIVertex(horizontalVertex, i);
 					}
 					break;
 
-				case global::TypeAds.Vertical:
-					float up = _verts[0].position.y;
-					float under = _verts[0].position.y;
+				case GradientType.Vertical:
+					float bottom = _verts[0].position.y;
+					float top = _verts[0].position.y;
 					float resultY = 0f;
 					for (int i = count - 1; i >= 1; i--)
 					{
 						resultY = _verts[i].position.y;
-						// Here under ends as the largest y and up as the smallest, so time 0 falls
+						// Here top ends as the largest y and bottom as the smallest, so time 0 falls
 						// on the lowest vertex.
-						if (resultY > under)
+						if (resultY > top)
 						{
-							under = resultY;
+							top = resultY;
 							continue;
 						}
-						else if(resultY < up)
+						else if(resultY < bottom)
 						{
-							up = resultY;
+							bottom = resultY;
 							continue;
 						}
 					}
-					float heightoffset = 1 / (under - up);
-					UIVertex verv = new UIVertex();
+					float heightoffset = 1 / (top - bottom);
+					UIVertex verticalVertex = new UIVertex();
 					for (int i = 0; i < helper.currentVertCount; i++)
 					{
-						helper.PopulateUIVertex(ref verv, i);
-						verv.color = BlendColor(verv.color, EffectGradient.Evaluate((verv.position.y - up) * heightoffset - Offset));
-						helper.SetUIVertex(verv, i);
+						helper.PopulateUIVertex(ref verticalVertex, i);
+						verticalVertex.color = BlendColor(verticalVertex.color, EffectGradient.Evaluate((verticalVertex.position.y - bottom) * heightoffset - Offset));
+						helper.SetUIVertex(verticalVertex, i);
 					}
 					break;
 			}

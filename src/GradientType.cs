@@ -1,4 +1,4 @@
-public enum TypeAds
+public enum GradientType
 {
     Horizontal,
     Vertical

@@ -375,7 +375,7 @@ public class GameController : MonoBehaviour
 
 				// With only empty floor between them, the hero lands directly on a door, deadly
 				// tile or body piece.
-				if(RES_Bool(tempCell, isEmpty)) {
+				if(RES_Empty_Door(tempCell, isEmpty)) {
 					return tempCell.CurrentIndex;
 				} else if(RES_Door(tempCell))
 					break;
@@ -445,7 +445,7 @@ public class GameController : MonoBehaviour
 					}
 				}
 
-				if(RES_Bool(tempCell, isEmpty)) {
+				if(RES_Empty_Door(tempCell, isEmpty)) {
 					return tempCell.CurrentIndex;
 				} else if(RES_Door(tempCell))
 					break;
@@ -512,7 +512,7 @@ public class GameController : MonoBehaviour
 					}
 				}
 
-				if(RES_Bool(tempCell, isEmpty)) {
+				if(RES_Empty_Door(tempCell, isEmpty)) {
 					return tempCell.CurrentIndex;
 				} else if(RES_Door(tempCell))
 					break;
@@ -580,7 +580,7 @@ public class GameController : MonoBehaviour
 					}
 				}
 
-				if(RES_Bool(tempCell, isEmpty)) {
+				if(RES_Empty_Door(tempCell, isEmpty)) {
 					return tempCell.CurrentIndex;
 				} else if(RES_Door(tempCell))
 					break;
@@ -625,7 +625,7 @@ public class GameController : MonoBehaviour
 		return tempCell.CurrentData == Global.Wall || tempCell.CurrentData == Global.OneShoot || tempCell.CurrentData == Global.FourShoot || tempCell.CurrentData == Global.EightShoot;
 	}
 	
-	private bool RES_Bool(Cell tempCell, bool isEmpty)
+	private bool RES_Empty_Door(Cell tempCell, bool isEmpty)
 	{
 		return (isEmpty && 
 			(tempCell.CurrentData == Global.Door || tempCell.CurrentData == Global.X_F_OBS || // 目标格子 || 不安全格子

@@ -66,14 +66,7 @@ namespace UnityEngine
         {
             Vector3 oldPosition = position;
             Quaternion oldRotation = rotation;
-            if (parentTransform != null)
-            {
-                parentTransform.children.Remove(this);
-            }
-            else
-            {
-                EngineLoop.roots.Remove(gameObject);
-            }
+            Detach();
             parentTransform = newParent;
             if (newParent != null)
             {
